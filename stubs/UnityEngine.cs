@@ -43,6 +43,7 @@ namespace UnityEngine {
 		public T AddComponent<T> () where T : Component, new() {
 			T component = new T { gameObject = this };
 			if (component is Transform) {
+				(component as Transform).parent = transform.parent;
 				transform = component as Transform;
 			}
 			components.Add(component);
