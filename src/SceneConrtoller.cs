@@ -261,6 +261,7 @@ public class SceneConrtoller : MonoBehaviour {
 		}
 
 		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Time.timeScale = 1f;
 			Application.LoadLevel (0);
 		}
 		if (PlayerPrefs.GetInt ("soundOnOff") == 1) {
@@ -320,7 +321,8 @@ public class SceneConrtoller : MonoBehaviour {
 
 	public void goToMainMenu() {
 		Time.timeScale = 1f;
-		StartCoroutine (winAd ());
+		EasyMobile.AdManager.ShowInterstitialAd ();
+		AdsCotroller.ShowAds ();
 		Application.LoadLevel("mainmenu");
 	}
 	public void showEveryplay(){
@@ -341,7 +343,7 @@ public class SceneConrtoller : MonoBehaviour {
 	public void showGameOver(bool fallen) {
 		Debug.Log ("............"+fallen);
 
-		gameOver = true;
+		gameOver = fallen;
 
 		finalScore.gameObject.SetActive (true);
 		finalTime.gameObject.SetActive (true);
@@ -490,6 +492,16 @@ public class SceneConrtoller : MonoBehaviour {
 
 	public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args) {
 		print("HandleRewardBasedVideoLeftApplication event received");
+	}
+
+	void OnDestroy () {
+		rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+		rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+		rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+		rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+		rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+		rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+		rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
 	}
 
 	void skiplevel1(){

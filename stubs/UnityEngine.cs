@@ -165,9 +165,12 @@ namespace UnityEngine {
 			LoadLevel(scenesInBuild.IndexOf(name));
 		}
 
-		// Makes the scene the loaded one and drops the objects not kept through loads; the host builds the new scene.
+		// Makes the scene the loaded one and destroys the objects not kept through loads; the host builds the new scene.
 		public static void LoadLevel (int index) {
 			loadedLevel = index;
+			foreach (GameObject o in GameObject.sceneObjects.FindAll(o => !o.keptOnLoad)) {
+				o.SendMessage("OnDestroy");
+			}
 			GameObject.sceneObjects.RemoveAll(o => !o.keptOnLoad);
 		}
 	}

@@ -94,13 +94,16 @@ public class GameTests {
 	[Fact]
 	public void LevelEndShowsItsPanel () {
 		SceneConrtoller scene = Finish(1, 5);
+		Game.Frames(1);
 		Assert.True(scene.gameComplete.activeSelf && scene.finalScore.gameObject.activeSelf);
+		Assert.False(scene.gameover_AdLoad.activeSelf || scene.gameover_NoAdLoad.activeSelf);
 		Assert.Equal(scene.guiTimeText.text, scene.theTime.text);
 		Assert.Equal("1200", scene.theBestScore.text);
 		Assert.Equal("win", scene.GetComponent<AudioSource>().played[0].name);
 
 		scene = Finish(18, 5);
-		Assert.True(scene.gameover_NoAdLoad.activeSelf && !scene.gameComplete.activeSelf);
+		Game.Frames(1);
+		Assert.True(scene.gameover_NoAdLoad.activeSelf && !scene.gameComplete.activeSelf && !scene.gameover_AdLoad.activeSelf);
 
 		scene = Game.Level(1);
 		Game.Contact("bike", "ground", false);
@@ -138,10 +141,11 @@ public class GameTests {
 		Assert.Equal(1f, Time.timeScale);
 		Game.Level(3).btn_gameover_Adload_mainmenu.onClick.Invoke();
 		Assert.Equal("mainmenu", Application.loadedLevelName);
-		Game.Level(3);
+		Game.Level(3).pauseResumeGame();
 		Input.keyDown = KeyCode.Escape;
 		Game.Frames(1);
 		Assert.Equal(0, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
