@@ -378,28 +378,28 @@ public class SceneConrtoller : MonoBehaviour {
 		} 
 
 		if (totalSeconds > 20) {
-			endScore = (int)maximumScore - 100;
+			endScore = maximumScore - 100;
 		} 
 		if(totalSeconds > 40) {
-			endScore = (int)maximumScore - 200;
+			endScore = maximumScore - 200;
 		} 
 		if(totalSeconds > 50) {
-			endScore = (int)maximumScore - 300;
+			endScore = maximumScore - 300;
 		} 
 		if(totalSeconds > 60) {
-			endScore = (int)maximumScore - 400;
+			endScore = maximumScore - 400;
 		}
 		if(totalSeconds > 70) {
-			endScore = (int)maximumScore - 500;
+			endScore = maximumScore - 500;
 		}
 		if(totalSeconds > 90) {
-			endScore = (int)maximumScore - 600;
+			endScore = maximumScore - 600;
 		}
 		if(totalSeconds > 100) {
-			endScore = (int)maximumScore - 700;
+			endScore = maximumScore - 700;
 		}
 		if(totalSeconds > 110) {
-			endScore = (int)maximumScore - 800;
+			endScore = maximumScore - 800;
 		}
 	}
 
