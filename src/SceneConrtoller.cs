@@ -47,7 +47,7 @@ public class SceneConrtoller : MonoBehaviour {
 	private int currentHr;
 	private GameObject googleAd;
 	private bool isClosed, finalgameover, isRewarded;
-	private int i;
+	private int winAdCount;
 	private int count;
 	private IEnumerator showBannerAd() {
 		Debug.Log ("Bottom Ad");
@@ -134,7 +134,7 @@ public class SceneConrtoller : MonoBehaviour {
 		});
 	}
 	void Start () {
-		i = 0;
+		winAdCount = 0;
 
 		isRewarded = false;
 		isClosed = false;
@@ -362,10 +362,10 @@ public class SceneConrtoller : MonoBehaviour {
 			scoreKeeper.saveScore(endScore);
 		}
 		theBestScore.text = "" + scoreKeeper.getScore();
-		Debug.Log ("Game....."+i);
-		if (i == 0) {
+		Debug.Log ("Game....."+winAdCount);
+		if (winAdCount == 0) {
 			StartCoroutine (winAd ());
-			i++;
+			winAdCount++;
 
 		}
 	}
