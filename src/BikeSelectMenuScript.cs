@@ -27,7 +27,7 @@ public class BikeSelectMenuScript : MonoBehaviour {
 		// The panel offset is applied only at Start to show the saved bike; selecting later does
 		// not move it.
 		if(PlayerPrefs.HasKey("selectedBike")) {
-			Vector3 anchoredPosition = bikeSelectionPanel.transform.localPosition;
+			Vector3 panelPosition = bikeSelectionPanel.transform.localPosition;
 			int selectedBike = PlayerPrefs.GetInt ("selectedBike");
 			if(selectedBike == 1) {
 				bike1Selected.SetActive(true);
@@ -38,15 +38,15 @@ public class BikeSelectMenuScript : MonoBehaviour {
 				bike1Selected.SetActive(false);
 				bike2Selected.SetActive(true);
 				bike3Selected.SetActive(false);
-				anchoredPosition.x = -100.2174f;
-				bikeSelectionPanel.transform.localPosition = anchoredPosition;
+				panelPosition.x = -100.2174f;
+				bikeSelectionPanel.transform.localPosition = panelPosition;
 			}
 			if(selectedBike == 3) {
 				bike1Selected.SetActive(false);
 				bike2Selected.SetActive(false);
 				bike3Selected.SetActive(true);
-				anchoredPosition.x = -234.5015f;
-				bikeSelectionPanel.transform.localPosition = anchoredPosition;
+				panelPosition.x = -234.5015f;
+				bikeSelectionPanel.transform.localPosition = panelPosition;
 			}
 		} else {
 			// First launch stores bike 1 as the default choice.
